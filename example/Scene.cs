@@ -62,7 +62,8 @@ public class Scene
         RewardAd ad = game.AddComponent<RewardAd>();
         ad.click = click;
 
-        Button(main, "gem", click.onClick);
+        Vibrate vibrate = main.AddComponent<Vibrate>();
+        Button(main, "gem", (Action)click.onClick + vibrate.Vibro);
         Button(main, "shop", popup.showMenu);
         Button(main, "ad", () => ad.ShowAd(""));
         Button(main, "achievements", main.AddComponent<OpenAchievements>().OnCLick);

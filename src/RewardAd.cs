@@ -32,6 +32,7 @@ public class RewardAd : MonoBehaviour
         if (Advertisement.IsReady (zone))
         {
             Advertisement.Show (zone, options);
+            StartCoroutine (WaitForAd ());
         }
     }
 

@@ -6,5 +6,6 @@ public class Vibrate : MonoBehaviour
 	/// Vibro takes no arguments, so it can be bound directly to a button event.
 	/// </summary>
 	public void Vibro(){
+		Handheld.Vibrate();
 	}
 }

@@ -197,6 +197,12 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => held.Contains(key);
     }
 
+    // The phone's vibration motor is a device: the buzz is a line on the console screen.
+    public static class Handheld
+    {
+        public static void Vibrate() { Console.WriteLine("[the phone buzzes]"); }
+    }
+
     public static class Time
     {
         public static float timeScale = 1;

@@ -44,6 +44,14 @@ public class GameTests
     }
 
     [Fact]
+    public void TapVibratesOnce()
+    {
+        Start();
+        Press("gem");
+        Assert.Single(console.ToString().Split('\n'), line => line == "[the phone buzzes]");
+    }
+
+    [Fact]
     public void GemCounterForms()
     {
         Start();
@@ -198,8 +206,11 @@ public class GameTests
     {
         Start();
         scene.click.gems = 1234;
-        Press("ad");
-        Assert.Equal("1357", Shown("gems"));
+        Assert.Null(scene.Press("ad"));
+        Assert.Equal(1357, scene.click.gems);
+        Assert.Equal(0, Time.timeScale);
+        PlayerLoop.Frame(0);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
