@@ -142,6 +142,15 @@ namespace UnityEngine
             return frames * frameLength;
         }
 
+        // The game goes to the background (the home key) or comes back to the front.
+        public static void Pause(bool paused)
+        {
+            foreach (MonoBehaviour b in behaviours)
+            {
+                Call(b, "OnApplicationPause", paused);
+            }
+        }
+
         public static void Quit()
         {
             foreach (MonoBehaviour b in behaviours)
@@ -164,11 +173,11 @@ namespace UnityEngine
         }
 
         // The scripts' messages are private, so they are found by name, as the engine does.
-        static void Call(MonoBehaviour behaviour, string message)
+        static void Call(MonoBehaviour behaviour, string message, params object[] args)
         {
             MethodInfo method = behaviour.GetType().GetMethod(message,
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
-            method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, null, null);
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, args.Select(a => a.GetType()).ToArray());
+            method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
     }
 
@@ -224,7 +233,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Kept in PlayerPrefs.txt, in the folder that PLAYER_DATA names (else the working folder).
+    /// Kept in PlayerPrefs.txt, in the folder that PLAYER_DATA names (else the working folder),
+    /// which is written on Save and at quit.
     /// </summary>
     public static class PlayerPrefs
     {
@@ -247,7 +257,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void Save()
+        public static void Save()
         {
             File.WriteAllLines(PathOf("PlayerPrefs.txt"), prefs.Select(p => p.Key + "\t" + p.Value));
         }
