@@ -71,6 +71,16 @@ public class SaveGame : MonoBehaviour
         }
     }
 
+    // Called when the game goes to the background, where Android may kill it without a quit, so it saves then too.
+    private void OnApplicationPause(bool pause)
+    {
+        if (pause)
+        {
+            OnApplicationQuit();
+            PlayerPrefs.Save(); // Prefs are written to disk only at quit unless saved.
+        }
+    }
+
     // Called when we quit the game!
     private void OnApplicationQuit()
     {

@@ -157,6 +157,21 @@ public class GameTests
     }
 
     [Fact]
+    public void LeavingForTheBackgroundSavesBeforeTheSystemKillsTheGame()
+    {
+        Start();
+        scene.click.gems = 215;
+        Press("shop", "pickaxe", "miner");
+        PlayerLoop.Pause(true);
+        Start(); // killed in the background: no quit
+        Assert.Equal("191", Shown("gems"));
+        Assert.Equal("2 gems/click", Shown("per click"));
+        Press("shop");
+        Assert.Equal("1", Shown("Pickaxe count"));
+        Assert.Equal("1", Shown("Miner count"));
+    }
+
+    [Fact]
     public void BackKeyOpensTheExitMenu()
     {
         Start();
