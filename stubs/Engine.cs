@@ -240,8 +240,9 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, string> prefs = new Dictionary<string, string>();
 
+        // The folder is made if missing, as the phone's data folder always exists.
         internal static string PathOf(string file) =>
-            Path.Combine(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? "", file);
+            Path.Combine(Directory.CreateDirectory(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? ".").FullName, file);
 
         internal static void Load()
         {
