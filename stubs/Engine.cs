@@ -240,13 +240,13 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, string> prefs = new Dictionary<string, string>();
 
-        // The folder is made if missing, as the phone's data folder always exists.
         internal static string PathOf(string file) =>
-            Path.Combine(Directory.CreateDirectory(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? ".").FullName, file);
+            Path.Combine(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? "", file);
 
         internal static void Load()
         {
             prefs.Clear();
+            Directory.CreateDirectory(PathOf(".")); // as the phone's data folder always exists
             string path = PathOf("PlayerPrefs.txt");
             if (File.Exists(path))
             {
