@@ -4,7 +4,6 @@ public class ClosePopup : MonoBehaviour
 {
 
     public GameObject menu_2;
-    bool isShowing;
 
     /// <summary>
     /// Hides menu_2, and calling it while the menu is already hidden changes nothing.

@@ -11,8 +11,6 @@ public class IncomePerSec : MonoBehaviour
 
     public Workers[] workers; // Array
 
-    private float Temp; // Temporary variable so it doesn't round the current number of gems
-
     private string textLoc; // "Gems/Sec" in different languages.
 
     void Start()
